@@ -17,6 +17,7 @@ namespace BrareTro.Services.Impl
         /// </summary>
         public Response Test()
         {
+            _httpClient.BaseAddress ??= new System.Uri(_configuration.BaseUrl);
             var httpResponse =  _httpClient.GetAsync("/payment/test").Result;
             return JsonConvert.DeserializeObject<BinCheckResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }

@@ -1,0 +1,6 @@
+namespace BrareTro.Basic.Payment.Requests
+{
+    public class ConnectPaymentPreAuthRequest : ConnectPaymentAuthRequest
+    {
+    }
+}

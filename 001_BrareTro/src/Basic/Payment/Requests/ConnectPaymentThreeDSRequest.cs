@@ -1,0 +1,15 @@
+namespace BrareTro.Basic.Payment.Requests
+{
+    public class ConnectPaymentThreeDSRequest : Request
+    {
+        public string PaymentId { get; set; }
+
+        public override string ToPKIRequestString()
+        {
+            return PKIRequestStringBuilder.NewInstance()
+                    .AppendSuper(base.ToPKIRequestString())
+                    .Append("paymentId", PaymentId)
+                    .GetRequestString();
+        }
+    }
+}

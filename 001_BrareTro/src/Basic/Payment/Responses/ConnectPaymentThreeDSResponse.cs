@@ -1,0 +1,6 @@
+namespace BrareTro.Basic.Payment.Responses
+{
+    public class ConnectPaymentThreeDSResponse : ConnectPaymentAuthResponse
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace BrareTro.Basic.Payment.Responses
+{
+    public class PaymentCancelResponse : Response
+    {
+        public string PaymentId { get; set; }
+        public string Price { get; set; }
+    }
+}

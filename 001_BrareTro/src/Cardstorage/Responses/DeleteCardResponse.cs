@@ -1,0 +1,6 @@
+namespace BrareTro.Cardstorage.Responses
+{
+    public class DeleteCardResponse : Response
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace BrareTro.Ecom.Crossbooking.Responses
+{
+    public class CrossBookingResponse : Response
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using BrareTro.Basic.Payment.Requests;
+
+namespace BrareTro.Ecom.Payment.Requests
+{
+    public class EcomPaymentPreAuthRequest : ConnectPaymentPreAuthRequest
+    {
+    }
+}

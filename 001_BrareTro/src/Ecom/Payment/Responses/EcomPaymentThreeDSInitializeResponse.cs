@@ -1,0 +1,8 @@
+using BrareTro.Basic.Payment.Responses;
+
+namespace BrareTro.Ecom.Payment.Responses
+{
+    public class EcomPaymentThreeDSInitializeResponse : ConnectPaymentThreeDSInitializeResponse
+    {
+    }
+}

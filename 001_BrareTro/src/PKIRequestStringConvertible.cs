@@ -1,0 +1,7 @@
+namespace BrareTro
+{
+    public interface PKIRequestStringConvertible
+    {
+        string ToPKIRequestString();
+    }
+}
