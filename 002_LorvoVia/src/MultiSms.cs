@@ -2,7 +2,7 @@ namespace LorvoVia
 {
     /// <summary>
     /// Payload shape for a bulk send, where each packet carries its own text and number.
-    /// MultiSms_gonder ignores it and returns an empty string.
+    /// MultiSms_gonder posts it as it is; its type is "multi".
     /// </summary>
     public class MultiSms
     {

@@ -25,6 +25,23 @@ namespace LorvoVia
             }
         }
 
+        private string _Apiurl = "https://apiv5.smsgateway.example";
+        /// <summary>
+        /// The gateway's address, in front of every path that apipost is given.
+        /// </summary>
+        public string apiurl
+        {
+            set
+            {
+                _Apiurl = value;
+            }
+
+            get
+            {
+               return _Apiurl;
+            }
+        }
+
         public ValnotixUserResult LorvoVia_Login(ValnotixUser user)
         {           
             string jsondata = JsonConvert.SerializeObject(user);
@@ -72,22 +89,34 @@ namespace LorvoVia
         }
 
         /// <summary>
-        /// This is a stub that always reports zero credit.
+        /// Asks the gateway for the credit left on _apikey; a reply with no data reads as zero.
         /// </summary>
         public int kredi()
         {           
-            return 0;
+            string mesaj = apipost("/core/credit", JsonConvert.SerializeObject(new { apikey = _apikey }));
+            return JObject.Parse(mesaj).Value<int>("data");
         }
 
+        /// <summary>
+        /// The sender titles (orjin) that _apikey may send under.
+        /// </summary>
         public List<string> basliklist()
         {
             List<string> listgel = new List<string>();           
+            string mesaj = apipost("/sms/originators", JsonConvert.SerializeObject(new { apikey = _apikey }));
+            JToken data = JObject.Parse(mesaj)["data"];
+            if (data != null)
+                listgel = data.ToObject<List<string>>();
             return listgel;
         }
 
+        /// <summary>
+        /// Sends each packet's text to its own number; the packet's type is "multi". Returns the
+        /// gateway's reply body as it is.
+        /// </summary>
         public string MultiSms_gonder(MultiSms mesajpaketi)
         {
-            return "";
+            return apipost("/sms/sendsms", JsonConvert.SerializeObject(mesajpaketi));
         }
 
 
@@ -98,7 +127,7 @@ namespace LorvoVia
         private string apipost(string url, string jsonData)
         {
             string ret = "";
-            url = "https://apiv5.smsgateway.example" + url;
+            url = apiurl + url;
             
             try
             {
