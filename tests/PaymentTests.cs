@@ -52,12 +52,20 @@ namespace Tests
             Ok(client.CheckBin(new BinCheckRequest { BinNumber = "454671" }));
         }
 
+        class HeaderProbe : BasePaymentServiceClientImpl
+        {
+            public HeaderProbe() : base(Configuration) { }
+            public int AcceptCount => _httpClient.DefaultRequestHeaders.Accept.Count;
+        }
+
         [Fact]
         public void CheckBinNamesTheBrandAndFailsOnAnUnknownBin()
         {
-            var visa = Ok(ecom.CheckBin(new BinCheckRequest { ConversationId = "c1", BinNumber = "454671" }));
+            var client = new HeaderProbe();
+            var visa = Ok(client.CheckBin(new BinCheckRequest { ConversationId = "c1", BinNumber = "454671" }));
             Assert.Equal(("VISA", "c1"), (visa.CardBrand, visa.ConversationId));
-            Fails(ecom.CheckBin(new BinCheckRequest { BinNumber = "123456" }));
+            Fails(client.CheckBin(new BinCheckRequest { BinNumber = "123456" }));
+            Assert.Equal(1, client.AcceptCount);
         }
 
         [Fact]

@@ -131,13 +131,10 @@ namespace LorvoVia
             
             try
             {
-                WebClient wc = new WebClient();
+                using WebClient wc = new WebClient();
                 wc.Encoding = Encoding.UTF8;
                 wc.Headers[HttpRequestHeader.ContentType] = "application/json";
                 ret = wc.UploadString(new Uri(url), "POST", jsonData);
-                // Dispose is skipped when UploadString throws, so the client is left to the
-                // finalizer in that case.
-                wc.Dispose();
             }
             catch (Exception ex)
             {

@@ -37,10 +37,14 @@ namespace BrareTro.Services.Impl
             // must match.
             var randomHeaderValue = DateTime.Now.ToLongTimeString();
 
-            _httpClient
-                .DefaultRequestHeaders
-                .Accept
-                .Add(new MediaTypeWithQualityHeaderValue("application/json"));
+            // The headers belong to the client and outlive the call, so Accept is added once.
+            if (!_httpClient.DefaultRequestHeaders.Accept.Contains(new MediaTypeWithQualityHeaderValue("application/json")))
+            {
+                _httpClient
+                    .DefaultRequestHeaders
+                    .Accept
+                    .Add(new MediaTypeWithQualityHeaderValue("application/json"));
+            }
 
             // Remove before Add, because Add on an existing name appends a second value instead of
             // replacing it.
