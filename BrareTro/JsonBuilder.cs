@@ -13,7 +13,7 @@ namespace BrareTro
         /// </summary>
         public static string SerializeToJsonString(Request request)
         {
-            var json = JsonConvert.SerializeObject(
+            return JsonConvert.SerializeObject(
                         request,
                         Newtonsoft.Json.Formatting.None,
                         new JsonSerializerSettings
@@ -23,7 +23,6 @@ namespace BrareTro
                             ContractResolver = new CamelCasePropertyNamesContractResolver()
                         }
                         );
-            return json;
         }
 
         /// <summary>

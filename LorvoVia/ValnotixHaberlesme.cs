@@ -138,7 +138,7 @@ namespace LorvoVia
             }
             catch (Exception ex)
             {
-                ret = ex.Message.ToString();
+                ret = ex.Message;
             }
             return ret;
         }
