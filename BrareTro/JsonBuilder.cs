@@ -28,7 +28,7 @@ namespace BrareTro
         /// <summary>
         /// The body is UTF-16 (Encoding.Unicode), and the Content-Type charset is set to match.
         /// </summary>
-        public static StringContent ToJsonString(Request request)
+        public static StringContent ToJsonContent(Request request)
         {
             return new StringContent(JsonBuilder.SerializeToJsonString(request), Encoding.Unicode, "application/json");
         }

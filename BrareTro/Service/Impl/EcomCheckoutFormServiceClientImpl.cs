@@ -23,7 +23,7 @@ namespace BrareTro.Service.Impl
             // into the headers.
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/checkoutform/auth/ecom/detail", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/checkoutform/auth/ecom/detail", JsonBuilder.ToJsonContent(request)).Result;
             // The HTTP status code is not checked; the body is deserialized whatever it contains.
             return JsonConvert.DeserializeObject<EcomRetrievePaymentCheckoutFormAuthResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
@@ -32,7 +32,7 @@ namespace BrareTro.Service.Impl
         {
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/checkoutform/initialize/ecom", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/checkoutform/initialize/ecom", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<EcomPaymentCheckoutFormInitializeResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
     }

@@ -27,7 +27,7 @@ namespace BrareTro.Services.Impl
             // The signature covers request.ToPKIRequestString(), not the JSON body posted below.
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/payment/bin/check", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/payment/bin/check", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<BinCheckResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
     }

@@ -19,7 +19,7 @@ namespace BrareTro.Services.Impl
         {
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/cardstorage/card", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/cardstorage/card", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<CreateCardResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
 
@@ -30,7 +30,7 @@ namespace BrareTro.Services.Impl
             // HttpClient has no DeleteAsync overload that takes a body, so the message is built by
             // hand. The relative path resolves against BaseAddress.
             var httpRequest = new HttpRequestMessage(System.Net.Http.HttpMethod.Delete, "/cardstorage/card");
-            httpRequest.Content = JsonBuilder.ToJsonString(request);
+            httpRequest.Content = JsonBuilder.ToJsonContent(request);
             var httpResponse = _httpClient.SendAsync(httpRequest).Result;
             return JsonConvert.DeserializeObject<DeleteCardResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
@@ -40,7 +40,7 @@ namespace BrareTro.Services.Impl
             PrepareHttpClientWithHeaders(request);
             // The card list is fetched with a POST to the plural path, carrying the request as a
             // signed body.
-            var httpResponse = _httpClient.PostAsync("/cardstorage/cards", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/cardstorage/cards", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<RetrieveCardListResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
     }

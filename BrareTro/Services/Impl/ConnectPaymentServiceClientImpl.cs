@@ -24,7 +24,7 @@ namespace BrareTro.Services.Impl
             // random header.
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/payment/iyziconnect/auth", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/payment/iyziconnect/auth", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<ConnectPaymentAuthResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
 
@@ -36,7 +36,7 @@ namespace BrareTro.Services.Impl
         {
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/payment/iyziconnect/preauth", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/payment/iyziconnect/preauth", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<ConnectPaymentPreAuthResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
 
@@ -44,7 +44,7 @@ namespace BrareTro.Services.Impl
         {
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/payment/iyziconnect/postauth", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/payment/iyziconnect/postauth", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<ConnectPaymentPostAuthResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
 
@@ -55,7 +55,7 @@ namespace BrareTro.Services.Impl
         {
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/payment/iyziconnect/refund", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/payment/iyziconnect/refund", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<ConnectPaymentRefundResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
 
@@ -63,7 +63,7 @@ namespace BrareTro.Services.Impl
         {
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/payment/iyziconnect/cancel", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/payment/iyziconnect/cancel", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<ConnectPaymentCancelResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
 
@@ -75,7 +75,7 @@ namespace BrareTro.Services.Impl
         {
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/payment/iyziconnect/initialize3ds", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/payment/iyziconnect/initialize3ds", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<ConnectPaymentThreeDSInitializeResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
 
@@ -83,7 +83,7 @@ namespace BrareTro.Services.Impl
         {
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/payment/iyziconnect/auth3ds", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/payment/iyziconnect/auth3ds", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<ConnectPaymentThreeDSResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
 
@@ -95,7 +95,7 @@ namespace BrareTro.Services.Impl
         {
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/payment/iyziconnect/bkm/initialize", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/payment/iyziconnect/bkm/initialize", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<ConnectPaymentBKMInitializeResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
 
@@ -103,7 +103,7 @@ namespace BrareTro.Services.Impl
         {
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/payment/iyziconnect/bkm/auth/detail", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/payment/iyziconnect/bkm/auth/detail", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<ConnectRetrievePaymentBKMAuthResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
     }

@@ -16,7 +16,7 @@ namespace BrareTro.Services.Impl
         {
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/crossbooking/send", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/crossbooking/send", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<CrossBookingResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
 
@@ -24,7 +24,7 @@ namespace BrareTro.Services.Impl
         {
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/crossbooking/receive", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/crossbooking/receive", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<CrossBookingResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
     }

@@ -26,7 +26,7 @@ namespace BrareTro.Services.Impl
             // Installment lookup. The reply is parsed whatever the HTTP status.
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/installment", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/installment", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<InstallmentInfoResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
 
@@ -38,7 +38,7 @@ namespace BrareTro.Services.Impl
         {
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/item/approve", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/item/approve", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<ApprovalResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
 
@@ -46,7 +46,7 @@ namespace BrareTro.Services.Impl
         {
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/item/disapprove", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/item/disapprove", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<ApprovalResponse>(httpResponse.Content.ReadAsStringAsync().Result); 
         }
 
@@ -56,7 +56,7 @@ namespace BrareTro.Services.Impl
             // request.
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/auth/ecom", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/auth/ecom", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<EcomPaymentAuthResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
 
@@ -64,7 +64,7 @@ namespace BrareTro.Services.Impl
         {
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/preauth/ecom", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/preauth/ecom", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<EcomPaymentPreAuthResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
 
@@ -76,7 +76,7 @@ namespace BrareTro.Services.Impl
         {
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/postauth", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/postauth", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<PaymentPostAuthResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
 
@@ -84,7 +84,7 @@ namespace BrareTro.Services.Impl
         {
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/refund", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/refund", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<PaymentRefundResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
         
@@ -96,7 +96,7 @@ namespace BrareTro.Services.Impl
         {
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/refund/merchant/charge", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/refund/merchant/charge", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<PaymentRefundResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
 
@@ -104,7 +104,7 @@ namespace BrareTro.Services.Impl
         {
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/cancel", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/cancel", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<PaymentCancelResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
 
@@ -115,7 +115,7 @@ namespace BrareTro.Services.Impl
         {
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/initialize3ds/ecom", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/initialize3ds/ecom", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<EcomPaymentThreeDSInitializeResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
 
@@ -123,7 +123,7 @@ namespace BrareTro.Services.Impl
         {
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/auth3ds/ecom", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/auth3ds/ecom", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<EcomPaymentThreeDSResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
 
@@ -135,7 +135,7 @@ namespace BrareTro.Services.Impl
         {
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/initializebkm/ecom", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/initializebkm/ecom", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<EcomPaymentBKMInitializeResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
 
@@ -143,7 +143,7 @@ namespace BrareTro.Services.Impl
         {
             PrepareHttpClientWithHeaders(request);
 
-            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/bkm/auth/ecom/detail", JsonBuilder.ToJsonString(request)).Result;
+            var httpResponse = _httpClient.PostAsync("/payment/iyzipos/bkm/auth/ecom/detail", JsonBuilder.ToJsonContent(request)).Result;
             return JsonConvert.DeserializeObject<EcomRetrievePaymentBKMAuthResponse>(httpResponse.Content.ReadAsStringAsync().Result);
         }
     }
